@@ -1,0 +1,41 @@
+using Microsoft.Toolkit.Uwp.Notifications;
+using System;
+using System.Threading;
+using System.Windows;
+
+namespace Noteee
+{
+    /// <summary>
+    /// Interaction logic for App.xaml
+    /// </summary>
+    public partial class App : System.Windows.Application
+    {
+
+      static Mutex _mutex;
+
+        void Application_Startup(object sender, StartupEventArgs e)
+        {
+            // Opens another window
+            StartupUri = new Uri("login.xaml", UriKind.Relative);
+        }
+
+
+        protected override void OnStartup(StartupEventArgs e)
+        {
+            bool mutexint;
+            _mutex = new Mutex(true, "Noteee", out mutexint);
+            if (!mutexint)
+            {
+                System.Windows.Application.Current.Shutdown();
+            }
+            base.OnStartup(e);
+        }
+
+    }
+
+
+
+    
+
+
+}
