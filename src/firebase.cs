@@ -26,7 +26,7 @@ namespace Noteee
             {
                 this.username = username;
                 this.password = password;
-                IFirebaseConfig config = new FireSharp.Config.FirebaseConfig { AuthSecret = "YOUR_FIREBASE_AUTH_SECRET", BasePath = "https://notes-db.example/" }; 
+                IFirebaseConfig config = new FireSharp.Config.FirebaseConfig { AuthSecret = "YOUR_FIREBASE_AUTH_SECRET", BasePath = Properties.Settings.Default.firebasepath }; 
                 firebaseclient = new FireSharp.FirebaseClient(config);
             }
             catch (Exception ex)
