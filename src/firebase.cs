@@ -54,7 +54,7 @@ namespace Noteee
 
                             foreach (JProperty attributes in tb.Properties())
                             {
-                                maincontext.createcolumn(true, attributes.Name);
+                                maincontext.createcolumn(true, attributes.Name, (string)attributes.Value["controlname"]);
 
 
 

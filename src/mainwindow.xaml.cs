@@ -61,7 +61,7 @@ namespace Noteee
          * This function creates new firebase columns on the remote database and updates the UI accordingly.
          * this function is called from: initcolumns(), createcolumnbutton_PreviewMouseDown()
          */
-        public void createcolumn(bool updatefromdb = false, String buttonname = "")
+        public void createcolumn(bool updatefromdb = false, String buttonname = "", String buttontext = null)
         {
             // The count includes createcolumnbutton while it is shown. With five columns plus the
             // "+" button there are 6 children, so a sixth column is allowed. After that
@@ -72,7 +72,7 @@ namespace Noteee
                 {
                     // Loaded from the database, so nothing is written back; only the else branch
                     // creates the column remotely.
-                    var btn = creategridbutton(true, buttonname);
+                    var btn = creategridbutton(true, buttonname, buttontext);
                     // Placed temporarily at the end; repoisitonbuttons renumbers every child
                     // straight after.
                     Grid.SetColumn(btn, columngrid.Children.Count);
@@ -122,7 +122,7 @@ namespace Noteee
             }
         }
 
-        private Button creategridbutton(bool updatefromdb = false, String buttonname = "")
+        private Button creategridbutton(bool updatefromdb = false, String buttonname = "", String buttontext = null)
         {
             Button gridbutton = new Button();
             gridbutton.Margin = new Thickness(5, 0, 0, 0);
@@ -132,7 +132,8 @@ namespace Noteee
                 // not starting with a digit). Any other stored column name makes this setter
                 // throw.
                 gridbutton.Name = buttonname;
-                gridbutton.Content = buttonname;
+                // The text is the stored controlname (the name given by rename), else the key.
+                gridbutton.Content = buttontext ?? buttonname;
             }
             else
             {
@@ -202,6 +203,7 @@ namespace Noteee
                 Monitor = allMonitors.First();
                 firebase firebase = new firebase(username, password);
                 firebase.initcolumns(this);                
+                initreminders = getallreminders();
                 Show();
             }
             catch(Exception ex)
@@ -441,8 +443,8 @@ namespace Noteee
                     if (sender.Name == note.tablenumber)
                     {
                         firebase.addtodatabase(note.title, note.note, note.tablenumber, currentcolumn, datetime, snoozecheck);
-                        // Reloaded so checknotification sees the new alarm; initreminders is only
-                        // filled here and in the snooze branch.
+                        // Reloaded so checknotification sees the new alarm; initreminders is also
+                        // filled in drawwindows and in the snooze branch.
                         initreminders = getallreminders();
                     }
                 }
