@@ -23,6 +23,9 @@ namespace Noteee.Tests
 
             Assert.True(fire.updatecolumns("Work", "RENAME"));
             Assert.Equal(new[] { "RENAME" }, fire.getcolumnnames());
+            // No non-WPF method reads controlname back (initcolumns does), so it is read straight from the database.
+            var client = new FireSharp.FirebaseClient(new FireSharp.Config.FirebaseConfig { BasePath = Properties.Settings.Default.firebasepath });
+            Assert.Equal("Work", client.Get("columns/columns/RENAME/controlname").ResultAs<string>());
 
             Assert.True(fire.deletecolumn("RENAME"));
             Assert.Empty(fire.getcolumnnames());
