@@ -26,6 +26,7 @@ namespace Noteee
             m_notifyIcon.Click += new EventHandler(m_notifyIcon_Click);
             m_storedWindowState = WindowState.Normal;
             m_notifyIcon.Visible = true;
+            Closing += OnClose;
             foreach (Window window in System.Windows.Application.Current.Windows)
             {
                 if (window.GetType() == typeof(mainwindow))

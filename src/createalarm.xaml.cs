@@ -39,7 +39,7 @@ namespace Noteee
                 }
                 catch
                 {
-                    MessageBox.Show("Please pick a time for the alarm");
+                    MessageBox.Show("Please pick a time and a date for the alarm");
                     this.Close();
                 }
                

@@ -115,6 +115,9 @@ namespace Noteee
             try
             {
                 accountclass account = new accountclass { username = username, password = password };
+                // The node is the address's local part, so an existing login there is never overwritten.
+                if (firebaseclient.Get(username.Split('@')[0] + "/" + tablename).Body != "null")
+                    return false;
                 SetResponse createresponse = firebaseclient.Set(username.Split('@')[0] + "/" + tablename, account);
                 if (createresponse.StatusCode == System.Net.HttpStatusCode.OK)
                     return true;

@@ -24,7 +24,7 @@ namespace Noteee
                 firebase fire = new firebase(login[0], login[1]);
                 if (fire.checkaccount())
                 {
-                    this.Hide();
+                    Loaded += (sender, e) => this.Hide();
                     mainwindow main = new mainwindow(login[0], login[1]);
                 }
 
@@ -75,7 +75,7 @@ namespace Noteee
             
             catch (Exception ex)
             {
-                Console.WriteLine("Login failed: " + ex.Message);
+                MessageBox.Show("Login failed: " + ex.Message, "Error");
             }
         }
 
@@ -104,6 +104,8 @@ namespace Noteee
                         mainwindow main = new mainwindow(username.Text, password.Password);
                         this.Hide();
                     }
+                    else
+                        MessageBox.Show("Cannot create account, please try again", "Error");
 
 
 
@@ -135,8 +137,7 @@ namespace Noteee
             try
             {
                 firebase fire = new firebase(username.Text, password.Password);
-                fire.createaccount("login");
-                return true;
+                return fire.createaccount("login");
             }
             catch (Exception ex)
             {

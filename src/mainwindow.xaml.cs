@@ -84,8 +84,8 @@ namespace Noteee
                 }
                 else
                 {
-                    // Every new column starts with the Name "RENAME". Column calls to firebase and
-                    // viewcolumn identify a column by the button's Name.
+                    // Every new column gets a Name of its own and starts with the text "RENAME".
+                    // Column calls to firebase and viewcolumn identify a column by the button's Name.
                     var btn = creategridbutton();
                     Grid.SetColumn(btn, columngrid.Children.Count);
                     columngrid.Children.Add(btn);
@@ -117,7 +117,7 @@ namespace Noteee
             if (columngrid.Children.Count < 6)
             {
                 columngrid.Children.Add(createcolumnbutton);
-                Grid.SetColumn(createcolumnbutton, columngrid.Children.Count);
+                Grid.SetColumn(createcolumnbutton, columngrid.Children.Count - 1);
 
             }
         }
@@ -137,7 +137,7 @@ namespace Noteee
             }
             else
             {
-                gridbutton.Name = "RENAME";
+                gridbutton.Name = "column" + Guid.NewGuid().ToString("N");
                 gridbutton.Content = "RENAME";
             }
 
@@ -209,6 +209,8 @@ namespace Noteee
             catch(Exception ex)
             {
                 Console.WriteLine(ex.StackTrace);
+                initreminders = getallreminders();
+                Show();
             }
         }
 
@@ -246,6 +248,11 @@ namespace Noteee
         {
             try
             {
+                if (currentcolumn == null)
+                {
+                    MessageBox.Show("Please create or choose a column first");
+                    return;
+                }
                 firebase firebase = new firebase(username, password);
                 Random rnd = new Random();
                 // Next(1, 10000000) gives 1 to 9999999. The "control" prefix keeps the Name from
@@ -490,10 +497,10 @@ namespace Noteee
                                 {
                                     if (reminder.snoozecheck == true)
                                     {
-                                        // For example, 10:05:00 becomes 10:10:00 and keeps the
-                                        // same date part.
-                                        var newtime = notiftime.Add(TimeSpan.FromMinutes(5));
-                                        String newdatetime = newtime.ToString() + " " + notifdate.ToShortDateString();
+                                        // For example, 10:05:00 becomes 10:10:00; 23:58:00 becomes
+                                        // 00:03:00 on the next day.
+                                        var newtime = notifdate.Date.Add(notiftime).AddMinutes(5);
+                                        String newdatetime = newtime.TimeOfDay.ToString() + " " + newtime.ToShortDateString();
                                         firebase firebase = new firebase(username, password);
                                         SoundPlayer player = new SoundPlayer();
                                         player.Stream = Properties.Resources.alarm;
@@ -800,6 +807,8 @@ namespace Noteee
                     firebase.deletecolumn(button.Name);
                     columngrid.Children.Remove(button);
                     repoisitonbuttons();
+                    // A deleted column that is shown is cleared, so nothing more is written to it.
+                    if (button.Name == currentcolumn) { currentcolumn = null; mainwingrid.Children.Clear(); }
                 }
 
             }

@@ -36,7 +36,7 @@ namespace Noteee
                 f.ToShortDateString();
                 edit.SetValue("username", username);
 
-                edit.SetValue("password", password);
+                edit.SetValue("password", storeaccount.protect(password));
                 return true;
             }
             catch
@@ -50,7 +50,7 @@ namespace Noteee
         {
             RegistryKey edit = Registry.CurrentUser.CreateSubKey(path);
             string user = (string)edit.GetValue("username");
-            string pass = (string)edit.GetValue("password");
+            string pass = storeaccount.unprotect((string)edit.GetValue("password"));
             return new List<string>() {user,pass};
         }
 

@@ -14,6 +14,10 @@ namespace Noteee.Tests
             Assert.True(new firebase("creator@example.com", "secret").checkaccount());
             Assert.False(new firebase("creator@example.com", "wrong").checkaccount());
             Assert.False(new firebase("stranger@example.com", "secret").checkaccount());
+
+            // Another address with the same local part maps to the same node and must not take it over.
+            Assert.False(new firebase("creator@example.org", "other").createaccount("login"));
+            Assert.True(new firebase("creator@example.com", "secret").checkaccount());
         }
 
         [Fact]
