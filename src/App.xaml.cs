@@ -22,9 +22,9 @@ namespace Noteee
 
         protected override void OnStartup(StartupEventArgs e)
         {
-            bool mutexint;
-            _mutex = new Mutex(true, "Noteee", out mutexint);
-            if (!mutexint)
+            bool mutexcreated;
+            _mutex = new Mutex(true, "Noteee", out mutexcreated);
+            if (!mutexcreated)
             {
                 System.Windows.Application.Current.Shutdown();
             }

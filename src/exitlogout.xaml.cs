@@ -8,9 +8,9 @@ namespace Noteee
     {
         public string username { get; set; }
         public string password { get; set; }
-        public exitlogout(string useranme, string password)
+        public exitlogout(string username, string password)
         {
-            this.username = useranme;
+            this.username = username;
             this.password = password;
             InitializeComponent();
         }

@@ -89,12 +89,12 @@ namespace Noteee
         }
 
         //for adding reminders to the database
-        public bool addtodatabase(string title, string note, string tablenumber, string columnanme, string notification, bool snoozecheck)
+        public bool addtodatabase(string title, string note, string tablenumber, string columnname, string notification, bool snoozecheck)
         {
             try
             {
                 reminderclass reminder = new reminderclass { tablenumber = tablenumber, title = title, note = note , notification = notification, snoozecheck = snoozecheck};
-                SetResponse addreminderresponse = firebaseclient.Set(username.Split('@')[0] + "/columns/" + columnanme + "/"+ tablenumber, reminder);
+                SetResponse addreminderresponse = firebaseclient.Set(username.Split('@')[0] + "/columns/" + columnname + "/"+ tablenumber, reminder);
 
                 if (addreminderresponse.StatusCode == System.Net.HttpStatusCode.OK)
                     return true;
@@ -154,12 +154,12 @@ namespace Noteee
         }
 
 
-        public Dictionary<string, reminderclass> getcolumndata(string columname)
+        public Dictionary<string, reminderclass> getcolumndata(string columnname)
         {
             try
             {
 
-            FirebaseResponse response = firebaseclient.Get(username.Split('@')[0] + "/columns/" + columname);
+            FirebaseResponse response = firebaseclient.Get(username.Split('@')[0] + "/columns/" + columnname);
 
                     JObject tb = JObject.Parse(response.Body);
 

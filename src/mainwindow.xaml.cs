@@ -28,9 +28,9 @@ namespace Noteee
     /// </summary>
     public partial class mainwindow : WpfAppBar.AppBarWindow4
     {
-        public mainwindow(string useranme, string password)
+        public mainwindow(string username, string password)
         {
-            this.username = useranme;
+            this.username = username;
             this.password = password;
             // Fires every 20 seconds, so each clock minute gets about three ticks, and an alarm
             // matched on hour and minute alone is still caught. Elapsed runs on a thread-pool
@@ -65,7 +65,7 @@ namespace Noteee
         {
             // The count includes createcolumnbutton while it is shown. With five columns plus the
             // "+" button there are 6 children, so a sixth column is allowed. After that
-            // repoisitonbuttons drops the "+" button, which caps the bar at six columns.
+            // repositionbuttons drops the "+" button, which caps the bar at six columns.
             if (columngrid.Children.Count < 7)
             {
                 if (updatefromdb == true)
@@ -73,11 +73,11 @@ namespace Noteee
                     // Loaded from the database, so nothing is written back; only the else branch
                     // creates the column remotely.
                     var btn = creategridbutton(true, buttonname, buttontext);
-                    // Placed temporarily at the end; repoisitonbuttons renumbers every child
+                    // Placed temporarily at the end; repositionbuttons renumbers every child
                     // straight after.
                     Grid.SetColumn(btn, columngrid.Children.Count);
                     columngrid.Children.Add(btn);
-                    repoisitonbuttons();
+                    repositionbuttons();
                     // Each created column becomes the selected one, so while initcolumns loads
                     // stored columns the last one ends up selected.
                     viewcolumn(btn);
@@ -92,7 +92,7 @@ namespace Noteee
 
                     firebase firebase = new firebase(username, password);
                     firebase.createcolumn(btn);
-                    repoisitonbuttons();
+                    repositionbuttons();
                     viewcolumn(btn);
                 }
             }
@@ -103,7 +103,7 @@ namespace Noteee
          * This function readjusts the position of the column buttons on the grid and makes sure the create column button is shown at the correct position.
          * is called from: createcolumn(), MenuItem_Click()
          */
-        private void repoisitonbuttons()
+        private void repositionbuttons()
         {
             // The "+" button is taken out first so the column buttons are numbered 0..n-1 without
             // it, then re-added so it always sits rightmost.
@@ -217,13 +217,13 @@ namespace Noteee
         /**
          * This function updateds the main UI grid when a column is changed. Load reminder in new column.
          */
-        public bool updategrid(String columname)
+        public bool updategrid(String columnname)
         {
             // Clears every reminder control before the chosen column is loaded, so no rows from
             // the previous column remain.
             mainwingrid.Children.RemoveRange(0, mainwingrid.Children.Count);
             firebase firebase = new firebase(username, password);
-            var response = firebase.getcolumndata(columname);
+            var response = firebase.getcolumndata(columnname);
             // The row index follows the dictionary's enumeration order. An entry that throws is
             // skipped but still uses up its row, so that row stays empty.
             for (int row = 0; row < response.Count;row++)
@@ -280,7 +280,7 @@ namespace Noteee
         }
 
         //Creates the entire control we use to show reminders in the main UI grid.
-        public Control createcontrol(String title, String reminder, String controlname, String notifcation = null)
+        public Control createcontrol(String title, String reminder, String controlname, String notification = null)
         {
             UserControl reminderwindow = new UserControl();
             BrushConverter bc = new BrushConverter();
@@ -292,7 +292,7 @@ namespace Noteee
             Grid controlgrid = creategrid();
             var mygrid = addtextblocks(title, reminder, controlgrid, controlname);
             var mygridbtn = addbutton(mygrid, controlname);
-            var finishedgrid = addalarm(mygridbtn, notifcation, controlname);
+            var finishedgrid = addalarm(mygridbtn, notification, controlname);
             reminderwindow.Content = finishedgrid;
             return reminderwindow as Control;
         }
@@ -385,23 +385,23 @@ namespace Noteee
             // write back. "title" and "note" are the identifiers textchanged compares against.
             titlebox.TextChanged += (sender, e) => textchanged(sender, e, "title");
 
-            TextBox noteobox = new TextBox();
-            noteobox.Name = controlname ?? "";
-            noteobox.HorizontalAlignment = HorizontalAlignment.Left;
-            noteobox.VerticalAlignment = VerticalAlignment.Top;
-            noteobox.Margin = new Thickness(17, 60, 0, 0);
-            noteobox.TextWrapping = TextWrapping.Wrap;
-            noteobox.IsReadOnly = true;
-            noteobox.BorderBrush = Brushes.Transparent;
-            noteobox.Text = note;
-            noteobox.FontSize = 12;
-            noteobox.Background = (Brush)new BrushConverter().ConvertFrom("#383838");
-            noteobox.Foreground = (Brush)new BrushConverter().ConvertFrom("#FF9B9B9B");
-            noteobox.FontWeight = FontWeights.Bold;
-            noteobox.MouseDoubleClick += textclicked;
-            noteobox.TextChanged += (sender, e) => textchanged(sender, e, "note");
+            TextBox notebox = new TextBox();
+            notebox.Name = controlname ?? "";
+            notebox.HorizontalAlignment = HorizontalAlignment.Left;
+            notebox.VerticalAlignment = VerticalAlignment.Top;
+            notebox.Margin = new Thickness(17, 60, 0, 0);
+            notebox.TextWrapping = TextWrapping.Wrap;
+            notebox.IsReadOnly = true;
+            notebox.BorderBrush = Brushes.Transparent;
+            notebox.Text = note;
+            notebox.FontSize = 12;
+            notebox.Background = (Brush)new BrushConverter().ConvertFrom("#383838");
+            notebox.Foreground = (Brush)new BrushConverter().ConvertFrom("#FF9B9B9B");
+            notebox.FontWeight = FontWeights.Bold;
+            notebox.MouseDoubleClick += textclicked;
+            notebox.TextChanged += (sender, e) => textchanged(sender, e, "note");
             mygrid.Children.Add(titlebox);
-            mygrid.Children.Add(noteobox);
+            mygrid.Children.Add(notebox);
             return mygrid;
         }
 
@@ -801,12 +801,12 @@ namespace Noteee
                 else if (header == "Delete")
                 {
                     // The remote column is deleted before the button is removed, because its Name
-                    // is the key. repoisitonbuttons then brings the "+" button back once fewer
+                    // is the key. repositionbuttons then brings the "+" button back once fewer
                     // than six columns remain.
                     firebase firebase = new firebase(username, password);
                     firebase.deletecolumn(button.Name);
                     columngrid.Children.Remove(button);
-                    repoisitonbuttons();
+                    repositionbuttons();
                     // A deleted column that is shown is cleared, so nothing more is written to it.
                     if (button.Name == currentcolumn) { currentcolumn = null; mainwingrid.Children.Clear(); }
                 }
