@@ -180,8 +180,7 @@ namespace Noteee
         private Dictionary<string, List<reminderclass>> getallreminders()
         {
             firebase firebase = new firebase(username, password);
-            var response = firebase.getallnotes();
-            return response;
+            return firebase.getallnotes();
         }
 
         #endregion
@@ -294,7 +293,7 @@ namespace Noteee
             var mygridbtn = addbutton(mygrid, controlname);
             var finishedgrid = addalarm(mygridbtn, notification, controlname);
             reminderwindow.Content = finishedgrid;
-            return reminderwindow as Control;
+            return reminderwindow;
         }
 
         //Creates the grid that holds the parts of a reminder control.

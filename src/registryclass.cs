@@ -32,8 +32,6 @@ namespace Noteee
                 }
                 Console.WriteLine("setting account");
                 RegistryKey edit = Registry.CurrentUser.CreateSubKey(path);
-                DateTime f = DateTime.Now;
-                f.ToShortDateString();
                 edit.SetValue("username", username);
 
                 edit.SetValue("password", storeaccount.protect(password));
@@ -77,8 +75,6 @@ namespace Noteee
                 RegistryKey edit = Registry.CurrentUser;
                 edit = edit.CreateSubKey(path);
                 
-                string user = (string)edit.GetValue("username");
-                string pass = (string)edit.GetValue("password");
                 if (edit.GetValue("username") == null &&
                     edit.GetValue("password") == null)
                 {
